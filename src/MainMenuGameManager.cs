@@ -467,7 +467,7 @@ public class MainMenuGameManager : MonoBehaviour
 
 		case "selectLevel":
 			foreach (GameObject g in gunSelectionPanels) {
-
+				g.SetActive (false);
 			}
 			levels.SetActive (true);
 			admob.Admob.Instance ().removeNativeBanner ("gamePlay");
