@@ -150,7 +150,7 @@ public class MainMenuGameManager : MonoBehaviour
 
 		//admob
 
-		admob.Admob.Instance().loadRewardedVideo ("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
+		admob.Admob.Instance().loadRewardedVideo ("YOUR_ADMOB_REWARDED_UNIT_ID");
 		admob.Admob.Instance ().rewardedVideoEventHandler += onRewardedVideoEvent;
 
 
@@ -642,6 +642,7 @@ public class MainMenuGameManager : MonoBehaviour
 			}
 			gunSelectionPanels [0].SetActive (false);
 			gunSelectionPanels [1].SetActive (false);
+			gunSelectionPanels [2].SetActive (false);
 			socrePanel.SetActive (false);
 
 			break;
@@ -1029,6 +1030,13 @@ public class MainMenuGameManager : MonoBehaviour
 			soom.loadRewardedVideo ("YOUR_ADMOB_REWARDED_UNIT_ID");
 		} 
 
+	}
+
+	/// <summary>
+	/// Start adds the handler to the AdMob singleton on each menu load, so it is taken off again here.
+	/// </summary>
+	void OnDestroy () {
+		admob.Admob.Instance ().rewardedVideoEventHandler -= onRewardedVideoEvent;
 	}
 	#endregion
 }

@@ -56,17 +56,30 @@ namespace UnityEngine
 	/// <summary>
 	/// Runs as in Unity's player loop: Start once before the first Update, then each frame Update
 	/// and the Invoke calls and coroutines whose scaled time has come. Once a scene loads, this
-	/// behaviour's scene is gone and nothing of it runs again.
+	/// behaviour's scene is gone: OnDestroy is called and nothing of it runs again.
 	/// </summary>
 	public class MonoBehaviour : Component
 	{
+		static readonly List<MonoBehaviour> live = new List<MonoBehaviour> ();
 		readonly int scene = Application.loads;
 		readonly List<(double at, string method)> invokes = new List<(double, string)> ();
 		readonly List<(double at, IEnumerator routine)> coroutines = new List<(double, IEnumerator)> ();
 		double clock;
 		bool started;
 
+		public MonoBehaviour ()
+		{
+			live.Add (this);
+		}
+
 		public bool isActiveAndEnabled => scene == Application.loads;
+
+		internal static void DestroyAll ()
+		{
+			foreach (MonoBehaviour behaviour in live)
+				behaviour.Call ("OnDestroy");
+			live.Clear ();
+		}
 
 		public static void print (object message)
 		{
@@ -165,6 +178,7 @@ namespace UnityEngine
 		public static void LoadLevel (string name)
 		{
 			loads++;
+			MonoBehaviour.DestroyAll ();
 			loadedLevelName = name;
 			Console.WriteLine ("Application: scene '" + name + "' loads");
 		}

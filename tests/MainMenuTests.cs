@@ -173,6 +173,9 @@ public class MainMenuTests
 		Click (scene, "GetGrenade");
 		Assert.Equal (1, PlayerPrefs.GetInt ("grenadeAmmunation"));
 		Assert.Equal ("1", scene.menu.GrenadeAmount.text);
+
+		Click (Open (), "GetGrenade");
+		Assert.Equal (2, PlayerPrefs.GetInt ("grenadeAmmunation"));
 	}
 
 	[Fact]
