@@ -61,7 +61,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		static readonly List<MonoBehaviour> live = new List<MonoBehaviour> ();
-		readonly int scene = Application.loads;
 		readonly List<(double at, string method)> invokes = new List<(double, string)> ();
 		readonly List<(double at, IEnumerator routine)> coroutines = new List<(double, IEnumerator)> ();
 		double clock;
@@ -72,7 +71,7 @@ namespace UnityEngine
 			live.Add (this);
 		}
 
-		public bool isActiveAndEnabled => scene == Application.loads;
+		public bool isActiveAndEnabled => live.Contains (this);
 
 		internal static void DestroyAll ()
 		{
@@ -163,8 +162,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		internal static int loads;
-
 		/// <summary>
 		/// The scene that LoadLevel loaded last.
 		/// </summary>
@@ -177,7 +174,6 @@ namespace UnityEngine
 
 		public static void LoadLevel (string name)
 		{
-			loads++;
 			MonoBehaviour.DestroyAll ();
 			loadedLevelName = name;
 			Console.WriteLine ("Application: scene '" + name + "' loads");
