@@ -143,8 +143,8 @@ public class MainMenuGameManager : MonoBehaviour
 
 
 		//startapp
-		VideoListenerImplementation sample = new VideoListenerImplementation ();
-		StartApp.StartAppWrapper.setVideoListener (sample);
+		VideoListenerImplementation videoListener = new VideoListenerImplementation ();
+		StartApp.StartAppWrapper.setVideoListener (videoListener);
 		StartApp.StartAppWrapper.loadAd (StartApp.StartAppWrapper.AdMode.REWARDED_VIDEO);
 
 
@@ -944,9 +944,9 @@ public class MainMenuGameManager : MonoBehaviour
 		case ShowResult.Finished:
 			Debug.Log("The ad was successfully shown.");
 
-			int grenadman = PlayerPrefs.GetInt ("grenadeAmmunation");
-			grenadman ++;
-			PlayerPrefs.SetInt ("grenadeAmmunation", grenadman);
+			int grenades = PlayerPrefs.GetInt ("grenadeAmmunation");
+			grenades ++;
+			PlayerPrefs.SetInt ("grenadeAmmunation", grenades);
 
 			break;
 		case ShowResult.Skipped:
@@ -1019,15 +1019,13 @@ public class MainMenuGameManager : MonoBehaviour
 	/// rewarded video is loaded right away, so a later tap can use AdMob again.
 	/// </summary>
 	private void onRewardedVideoEvent ( string eventName , string sender ) {
-		var soom = admob.Admob.Instance ();
-
 		if (eventName == admob.AdmobEvent.onRewarded) {
-			int grenadman = PlayerPrefs.GetInt ("grenadeAmmunation");
-			grenadman ++;
+			int grenades = PlayerPrefs.GetInt ("grenadeAmmunation");
+			grenades ++;
 
-			PlayerPrefs.SetInt ("grenadeAmmunation", grenadman);
+			PlayerPrefs.SetInt ("grenadeAmmunation", grenades);
 
-			soom.loadRewardedVideo ("YOUR_ADMOB_REWARDED_UNIT_ID");
+			admob.Admob.Instance ().loadRewardedVideo ("YOUR_ADMOB_REWARDED_UNIT_ID");
 		} 
 
 	}

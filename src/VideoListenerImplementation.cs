@@ -8,8 +8,8 @@ public class VideoListenerImplementation : StartApp.StartAppWrapper.VideoListene
 {
 	public void onVideoCompleted ()
 	{
-		int grenadman = PlayerPrefs.GetInt ("grenadeAmmunation");
-		grenadman ++;
-		PlayerPrefs.SetInt ("grenadeAmmunation", grenadman);
+		int grenades = PlayerPrefs.GetInt ("grenadeAmmunation");
+		grenades ++;
+		PlayerPrefs.SetInt ("grenadeAmmunation", grenades);
 	}
 }
