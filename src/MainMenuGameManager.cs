@@ -60,10 +60,10 @@ public class MainMenuGameManager : MonoBehaviour
 	public static bool sOn=true;
 	public GameObject[] btnOn;
 
-	bool adBool;
-	bool admobBool;
-	bool once; 
-	bool adingbool;
+	bool returnInterstitialAllowed;
+	bool selectGunInterstitialAllowed;
+	bool splashAllowed; 
+	bool levelInterstitialAllowed;
 	public static bool getGrenade;
 	public bool videoBool;
     public GameObject sensitivityPanel;
@@ -84,10 +84,10 @@ public class MainMenuGameManager : MonoBehaviour
         sensitivityPanel.SetActive(false);
         videoBool = false;
 		getGrenade=false;
-		adingbool = true;
-		once = true;
-		adBool=true;
-		admobBool=true;
+		levelInterstitialAllowed = true;
+		splashAllowed = true;
+		returnInterstitialAllowed=true;
+		selectGunInterstitialAllowed=true;
 
 
 		// Time.timeScale is global and carries over from the previous scene. The Invoke delays
@@ -206,9 +206,9 @@ public class MainMenuGameManager : MonoBehaviour
 		GrenadeText2.text = "Watch video Ad to get FREE grenade";
 				
 		// menuClicked is static, so it survives the scene load and is set outside this class.
-		// adBool limits the return interstitial to one per menu load. The loading panel and timers
-		// below run even when no interstitial was ready.
-		if (menuClicked && adBool) {
+		// returnInterstitialAllowed limits the return interstitial to one per menu load. The
+		// loading panel and timers below run even when no interstitial was ready.
+		if (menuClicked && returnInterstitialAllowed) {
 			
 			if (admob.Admob.Instance ().isInterstitialReady ()) {
 				admob.Admob.Instance ().showInterstitial ();
@@ -220,7 +220,7 @@ public class MainMenuGameManager : MonoBehaviour
 				admob.Admob.Instance ().removeNativeBanner ("gamePlay");
 				admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 				admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
-				adBool = false;
+				returnInterstitialAllowed = false;
 			
 			
 			} 
@@ -233,11 +233,11 @@ public class MainMenuGameManager : MonoBehaviour
 
 
 
-		if (!menuClicked && once) {
+		if (!menuClicked && splashAllowed) {
 
 			StartApp.StartAppWrapper.showSplash ();
 			StartApp.StartAppWrapper.loadAd ();
-			once = false;
+			splashAllowed = false;
 
 			}
 		//sound manager
@@ -491,15 +491,16 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 
 
-			// admobBool is a separate once-per-load gate from adBool and adingbool, so this
-			// interstitial can show even after the level-start one has.
-			if (admobBool == true) {
+			// selectGunInterstitialAllowed is a separate once-per-load gate from
+			// returnInterstitialAllowed and levelInterstitialAllowed, so this interstitial can show
+			// even after the level-start one has.
+			if (selectGunInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					admobBool = false;
+					selectGunInterstitialAllowed = false;
 				} 
 			}
 
@@ -629,15 +630,15 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 2f);
-			// adingbool is shared by all level cases, so after one level-start interstitial the
-			// later cases skip it until the menu reloads.
-			if (adingbool == true) {
+			// levelInterstitialAllowed is shared by all level cases, so after one level-start
+			// interstitial the later cases skip it until the menu reloads.
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 			gunSelectionPanels [0].SetActive (false);
@@ -660,13 +661,13 @@ public class MainMenuGameManager : MonoBehaviour
 			Invoke ("removead", 4f);
 			// Setting the gate just before the check means level 2 always tries an interstitial,
 			// whatever earlier cases did.
-			adingbool = true;
-			if (adingbool == true) {
+			levelInterstitialAllowed = true;
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -686,13 +687,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -712,13 +713,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -738,13 +739,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -764,13 +765,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -790,13 +791,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -817,13 +818,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -842,13 +843,13 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 				levels.SetActive (false);
@@ -871,13 +872,13 @@ public class MainMenuGameManager : MonoBehaviour
 			// level loads.
 			Invoke ("removead", 6f);
 
-			if (adingbool == true) {
+			if (levelInterstitialAllowed == true) {
 				if (admob.Admob.Instance ().isInterstitialReady ()) {
 					admob.Admob.Instance ().showInterstitial ();
 
 
 					admob.Admob.Instance ().loadInterstitial ();
-					adingbool = false;
+					levelInterstitialAllowed = false;
 				}
 			}
 
