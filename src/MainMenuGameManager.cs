@@ -655,8 +655,9 @@ public class MainMenuGameManager : MonoBehaviour
 			admob.Admob.Instance ().removeNativeBanner ("gamePlay");
 			admob.Admob.Instance ().removeNativeBanner ("gunSelection");
 			// StartCoroutine runs HideLoading at once up to its first yield, so the "loading"
-			// banner shown here is removed again at 612. In case "1" the coroutine starts before
-			// the banner is shown, so that banner stays until removead runs at 2 s.
+			// banner shown here is removed again by HideLoading's first line. In case "1" the
+			// coroutine starts before the banner is shown, so that banner stays until removead runs
+			// at 2 s.
 			admob.Admob.Instance ().showNativeBannerRelative (new admob.AdSize (300, 300), admob.AdPosition.TOP_RIGHT, 0, "YOUR_ADMOB_NATIVE_LOADING_UNIT_ID", "loading");
 			Invoke ("removead", 4f);
 			// Setting the gate just before the check means level 2 always tries an interstitial,
