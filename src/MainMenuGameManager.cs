@@ -227,7 +227,7 @@ public class MainMenuGameManager : MonoBehaviour
 			menuClicked = false;
 			loadingPanel.SetActive (true);
 			Invoke ("removead", 5f);
-			Invoke ("showLoadingPanel", 6f);
+			Invoke ("hideLoadingPanel", 6f);
 
 		}
 
@@ -971,7 +971,7 @@ public class MainMenuGameManager : MonoBehaviour
 	/// Scheduled 6 s after the return-from-game interstitial. It takes the loading panel down along
 	/// with the "gamePlay" and "loading" banners.
 	/// </summary>
-	void showLoadingPanel(){
+	void hideLoadingPanel(){
 		
 		print(loadingPanel.activeSelf+"active loadingpanel");
 	admob.Admob.Instance ().removeNativeBanner ("gamePlay");
