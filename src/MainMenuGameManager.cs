@@ -69,8 +69,6 @@ public class MainMenuGameManager : MonoBehaviour
     public GameObject sensitivityPanel;
     public Slider slider;
 
-	private static Dictionary<string, int> mq;
-
     /// <summary>
     /// Resets the per-load ad gates, so each one fires at most once per menu scene load. Static
     /// fields keep their values across loads except gunSelected and getGrenade, which are cleared
